@@ -149,8 +149,8 @@ public static class Game
         if (type != null) info = type.GetField(member, BindingFlags.Public | BindingFlags.Static);
         else
         {
-            on = Object(target).GetComponents<Component>().FirstOrDefault(c => Member(c.GetType(), member) != null);
-            info = on == null ? null : Member(on.GetType(), member);
+            on = Object(target).GetComponents<Component>().FirstOrDefault(c => Member(c.GetType(), member) != null) ?? (object)Object(target);
+            info = Member(on.GetType(), member);
         }
         if (info is FieldInfo f) f.SetValue(on, Value(f.FieldType, value.Split(',')));
         else if (info is PropertyInfo p) p.SetValue(on, Value(p.PropertyType, value.Split(',')));

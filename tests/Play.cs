@@ -20,5 +20,30 @@ static class Play
         Run(lines);
     }
 
+    // The garage overview after the first launch's settings view is closed.
+    public static void Garage(params string[] lines)
+    {
+        Fresh("load MainMenu", "frames 100", "send Camera zoomoutbike", "frames 100");
+        Run(lines);
+    }
+
+    // The bike view, its bars full.
+    public static void BikeView(params string[] lines)
+    {
+        Garage("click bikelogo", "frames 100");
+        Run(lines);
+    }
+
+    // The world view, reached through the tutorial's steps.
+    public static void Map(params string[] lines)
+    {
+        Garage("click bikelogo", "frames 40", "send Camera zoomoutbike", "frames 40", "click playlogo", "frames 100");
+        Run(lines);
+    }
+
     public static T Get<T>(string name) => Game.Object(name).GetComponent<T>();
+
+    public static bool Active(string name) => Game.Object(name).activeInHierarchy;
+
+    public static FlythroughCameraController Camera => Get<FlythroughCameraController>("Camera");
 }
