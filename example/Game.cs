@@ -65,7 +65,8 @@ public static class Game
     public static GameObject Object(string name) =>
         Engine.Objects.Where(g => g.name == name).OrderBy(g => !g.activeInHierarchy).FirstOrDefault() ?? throw new NotFound(name);
 
-    static Type Class(string name) => assemblies.Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
+    // A class, where no object of the current scene has that name.
+    static Type Class(string name) => Engine.Objects.Any(g => g.name == name) ? null : assemblies.Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
 
     // A left click on the middle of the object's collider, seen through the main camera.
     static void Click(string name)

@@ -17,6 +17,8 @@ static class Play
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
         ApplicationModel.back = 0;
+        ApplicationModel.finish = false;
+        Checkpoint.scoreAtLastPoint = 0;
         Run(lines);
     }
 
@@ -38,6 +40,13 @@ static class Play
     public static void Map(params string[] lines)
     {
         Garage("click bikelogo", "frames 40", "send Camera zoomoutbike", "frames 40", "click playlogo", "frames 100");
+        Run(lines);
+    }
+
+    // A race on that world's scene and track, bike 1 chosen in the garage.
+    public static void Race(string scene, int track, params string[] lines)
+    {
+        Fresh("load MainMenu", "frames 1", "set ApplicationModel.Seen " + scene, "set ApplicationModel.Trackno " + track, "load " + scene, "frames 1");
         Run(lines);
     }
 
