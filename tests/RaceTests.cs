@@ -97,15 +97,15 @@ public class RaceTests
     [Fact]
     public void FinishShowsTimeScoreAndAddsPointsPerSecond()
     {
-        Play.Race("rftpu", 1, "set HudScore.text \"Score : 500\"", "set ApplicationModel.stageTime 25", "send FinishGame finishGame");
+        Play.Race("rftpu", 1, "set HudScore.text \"Score : 510\"", "set ApplicationModel.stageTime 25", "send FinishGame finishGame");
         Assert.True(Play.Active("FinishPanel") && !Play.Active("hud"));
         Assert.Equal("25.00", Play.Get<Text>("t").text);
-        Assert.Equal("500", Play.Get<Text>("s").text);
+        Assert.Equal("510", Play.Get<Text>("s").text);
         Assert.Equal("20", Play.Get<Text>("Tot").text);
         Assert.Equal(3870f, PlayerPrefs.GetFloat("PlayerPoints"));
         Play.Run("set ctime.text 25", "set ctimeMM.text 40", "frames 1");
         Assert.Equal("25.40", Play.Get<Text>("time").text);
-        Assert.Equal("520", Play.Get<Text>("score").text);
+        Assert.Equal("530", Play.Get<Text>("score").text);
         Assert.True(Play.Get<RawImage>("star0").enabled);
         Play.Run("send FinishPanel NextLevel");
         Assert.Equal(2, ApplicationModel.Trackno);
