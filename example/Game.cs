@@ -33,11 +33,8 @@ public static class Game
                 default: Console.WriteLine("unknown command: " + command); break;
             }
         }
-        catch (Exception e) when (e is not NotFound)
-        {
-            Console.WriteLine("Exception: " + (e.InnerException ?? e).Message);
-        }
         catch (NotFound e) { Console.WriteLine(e.Message); }
+        catch (Exception e) { Console.WriteLine("Exception: " + (e.InnerException ?? e).Message); }
     }
 
     class NotFound : Exception { public NotFound(string what) : base("not found: " + what) { } }

@@ -24,7 +24,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public float distance;
     }
 
     public static class Physics
@@ -49,7 +48,7 @@ namespace UnityEngine
                     near = Math.Max(near, Math.Min(t1, t2));
                     far = Math.Min(far, Math.Max(t1, t2));
                 }
-                if (near <= far && near < best) { best = near; hitInfo = new RaycastHit { collider = box, distance = near }; }
+                if (near <= far && near < best) { best = near; hitInfo = new RaycastHit { collider = box }; }
             }
             return hitInfo.collider != null;
         }
@@ -76,7 +75,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         public Material sharedMaterial;
         internal Material instance;
 

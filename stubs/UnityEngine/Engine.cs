@@ -19,7 +19,7 @@ namespace UnityEngine
         static double clock;
         static readonly RenderTexture source = new RenderTexture(), destination = new RenderTexture();
 
-        public const float FrameLength = 1f / 60;
+        const float FrameLength = 1f / 60;
         public static string SceneName { get; private set; }
         // The level a script asked for with Application.LoadLevel, until the host builds it.
         public static string LevelToLoad { get; internal set; }
@@ -45,7 +45,6 @@ namespace UnityEngine
         internal static int LevelIndex(string name) => levels.IndexOf(name);
         internal static string LevelName(int index) => levels[index];
         internal static void Add(GameObject g) { g.scene = scene; objects.Add(g); }
-        internal static void Remove(GameObject g) => objects.Remove(g);
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {

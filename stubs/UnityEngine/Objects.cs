@@ -20,7 +20,6 @@ namespace UnityEngine
         public static void Destroy(Object obj)
         {
             if (obj is Component c) c.gameObject.components.Remove(c);
-            if (obj is GameObject g) Engine.Remove(g);
             obj.destroyed = true;
         }
 
@@ -151,8 +150,6 @@ namespace UnityEngine
                     .FirstOrDefault(m => m.Name == method && m.GetParameters().Length <= 2);
             return methods[(type, method)] = found;
         }
-
-        internal bool Has(string method) => Find(GetType(), method) != null;
 
         // Calls a message method, whatever its access; an exception is printed, as the engine logs it.
         internal void Call(string method, params object[] args)
