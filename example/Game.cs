@@ -172,7 +172,8 @@ public static class Game
         foreach (Component c in g.GetComponents<Component>())
         {
             var values = c.GetType().GetFields().Where(f => !f.IsStatic).Select(f => (f.Name, v: f.GetValue(c)))
-                .Concat(c.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.DeclaringType != typeof(Component) && p.DeclaringType != typeof(Object) && p.GetIndexParameters().Length == 0)
+                .Concat(c.GetType().GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Where(p => (p.GetMethod.IsPublic || p.PropertyType == typeof(Material)) && p.DeclaringType != typeof(Component) && p.DeclaringType != typeof(Object) && p.GetIndexParameters().Length == 0)
                     .Select(p => (p.Name, v: p.GetValue(c))))
                 .Where(x => x.v == null || x.v is string || x.v.GetType().IsValueType || x.v is Object)
                 .Select(x => $"{x.Name}={Text(x.v)}");
@@ -184,6 +185,7 @@ public static class Game
     {
         null => "null",
         float f => f.ToString(CultureInfo.InvariantCulture),
+        Material m when m => $"{m.name} {{color={m.color}, mainTexture={Text(m.mainTexture)}{string.Concat(m.GetTexturePropertyNames().Select(t => $", {t}={Text(m.GetTexture(t))}"))}}}",
         Object o => o ? o.name : "null",
         _ => v.ToString()
     };

@@ -100,6 +100,8 @@ namespace UnityEngine
         public Material(Material source) { name = source.name; shader = source.shader; mainTexture = source.mainTexture; color = source.color; }
         public void SetTexture(string name, Texture texture) => textures[name] = texture;
         public Texture GetTexture(string name) => textures.TryGetValue(name, out Texture t) ? t : null;
+        // Stand-in only: the names that textures were set under.
+        public string[] GetTexturePropertyNames() => textures.Keys.ToArray();
     }
 
     public class Texture : Object { }
