@@ -37,11 +37,13 @@ public class GarageTests
         Assert.False(Play.Active("Tutorial"));
         Assert.True(Play.Active("Bikeupdate"));
         Assert.True(Play.Camera.AtbikePosition);
+        Assert.Equal(0.25f, Play.Camera.percentage);
+        Assert.NotEqual(new Vector3(0, 2, -10), Game.Object("Camera").transform.position);
         Assert.Equal(0, ApplicationModel.back);
     }
 
     [Fact]
-    public void TutorialLeadsFromBikeViewToPlayAndMapWithLevelSelect()
+    public void TutorialLeadsFromBikeViewToPlayAndMapAndBackOut()
     {
         Play.Garage("click helplogo", "click bikelogo", "frames 40");
         Assert.True(Play.Camera.AtbikePosition);
@@ -60,7 +62,9 @@ public class GarageTests
         Assert.False(Play.Active("PlayArrow"));
         Assert.True(Play.Get<BoxCollider>("bikelogo").enabled && Play.Get<BoxCollider>("helplogo").enabled);
         Assert.Equal(0.5f, Play.Camera.percentage1);
-        Assert.True(Play.Active("LevelSelect"));
+        Assert.False(Play.Active("LevelSelect"));
+        Play.Run("send Camera zoomoutbike", "frames 100");
+        Assert.Equal(0f, Play.Camera.percentage1);
     }
 
     [Fact]
@@ -70,6 +74,10 @@ public class GarageTests
         Assert.Equal("level6", ApplicationModel.Seen);
         Assert.Equal(1f, Play.Camera.percentage1);
         Assert.False(Play.Active("WorldSelect"));
+        Assert.True(Play.Active("LevelSelect"));
+        Play.Run("send Camera zoomoutbike", "frames 100");
+        Assert.Equal(0.5f, Play.Camera.percentage1);
+        Assert.False(Play.Active("LevelSelect"));
     }
 
     [Fact]

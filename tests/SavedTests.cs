@@ -7,10 +7,10 @@ public class SavedTests
         SecureEncript.GetSHA1HashData("level") + SecureEncript.GetSHA1HashData(world) + ":" + SecureEncript.GetSHA1HashData(level);
 
     [Fact]
-    public void LevelsSceneClearsSavesAndLocksEightLevels()
+    public void LevelsSceneKeepsSavesAndLocksEightLevels()
     {
         Play.Fresh("load MainMenu", "frames 1", "load Levels", "frames 1");
-        Assert.False(PlayerPrefs.HasKey("PlayerPoints"));
+        Assert.Equal(3850f, PlayerPrefs.GetFloat("PlayerPoints"));
         for (int level = 1; level <= 8; level++) Assert.Equal(0, PlayerPrefs.GetInt("level1:" + level, -1));
         Assert.False(PlayerPrefs.HasKey("level1:9"));
     }

@@ -36,7 +36,7 @@ public class FlythroughCameraController: MonoBehaviour {
 	public bool AtmapPosition = false;
 	public bool AtsetingsPosition = false;
 	public bool AtbikeChangePosition = false;
-	public bool AtlevelPosition = true;
+	public bool AtlevelPosition = false;
 	public bool DrawPrograssBarStart = false;
 	public GameObject back;
 	public GameObject changebike;
@@ -207,7 +207,8 @@ public class FlythroughCameraController: MonoBehaviour {
 		// ApplicationModel.back == 1 means this scene was re-entered to return to the bike view.
 		// It is reset to 0 so the next load starts at the garage overview.
 		if(ApplicationModel.back==1)  {
-			SlideTo(greenPosition);
+			bike = true;
+			SlideTo(bkPosition);
 			play.enabled = false;
 			back.active = true;
 			changebike.active = true;

@@ -10,7 +10,6 @@ public class LockLevel : MonoBehaviour
 
 	void Start () 
 	{
-		PlayerPrefs.DeleteAll ();
 		LockLevels ();
 	}
 

@@ -17,7 +17,7 @@ public class SecureEncript : MonoBehaviour {
 	/// </summary>
 	public static string GetSHA1HashData(string data)
 	{
-		SHA1 sha1 = SHA1.Create();
+		using SHA1 sha1 = SHA1.Create();
 
 		// Convert the input string to a byte array and compute the hash.
 		byte[] dataBytes = sha1.ComputeHash(Encoding.UTF8.GetBytes(data));
